@@ -1,0 +1,43 @@
+using System;
+using Microsoft.Web.WebView2.Core;
+using Serenity.Services;
+using SunnyUI;
+using WebView2.DevTools.Dom;
+using Z.ExtensionMethods;
+
+namespace Obsalin
+{
+    public partial class FrmEvviZo : FrmWithCallBack
+    {
+        async void InitializeWebView()
+        {
+            try
+            {
+                this.Invoke(new Action(async () =>
+                {
+                    await webView21.EnsureCoreWebView2Async();
+                }));
+            }
+            catch (Exception ex)
+            {
+                AddLog(Module1.SERT("槹槡槡槜槡", 1989956814) + ex.Message, Module1.SERT("勁勶勶勫勶", 2042712708), true);
+            }
+        }
+
+        async void RunSpiderComuni()
+        {
+            int Step = 0;
+            try
+            {
+                this.Invoke(new Action(() =>
+                {
+                    txtOutputFolder.Text = Env.MyEmailFolder;
+                }));
+            }
+            catch (Exception ex)
+            {
+                AddLog(string.Format(Module1.SERT("勿匹匵勽匱勽匼匶", 1205310640), Step, ex.Message), Module1.SERT("棡棖棖棋棖", 2082236580), true);
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public partial class FrmEvviZo : FrmWithCallBack
+    {
+
+    }
+}
