@@ -1,5 +1,4 @@
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
 using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Text;
 using System.Security.Cryptography;
-using Mapster;
 
 namespace Obsalin
 {

@@ -14,10 +14,11 @@ namespace Obsalin
 
 			if (!IsLastSessionNotCompleted)
 			{
+				await Browser.InitDriver("");
 				return;
 			}
 			IsLastSessionNotCompleted = false;
-			if (ShowAskDialog("", Sunny.UI.BaseConfig<CT>.Current.SessionNotCompleted.Replace("", ToolName), Sunny.UI.UIStyle.Orange, true))
+			if (ShowAskDialog("", Sunny.UI.BaseConfig<CT>.Current.SessionNotCompleted.Replace("{ToolName}", ToolName), Sunny.UI.UIStyle.Orange, true))
 			{
 				BtnContinue.Visible = true;
 				Log.Datas = Session.Logs;

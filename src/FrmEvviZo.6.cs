@@ -1,7 +1,5 @@
 using System;
 using Microsoft.Web.WebView2.Core;
-using Serenity.Services;
-using SunnyUI;
 using WebView2.DevTools.Dom;
 using Z.ExtensionMethods;
 

@@ -1,6 +1,5 @@
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Helpers;
-using Obsalin.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +10,7 @@ using System.Windows.Forms;
 using WebView2.DevTools.Dom;
 using Z.ExtensionMethods;
 using static WebView2.DevTools.Dom.ElementExtensions;
+using HtmlElement = WebView2.DevTools.Dom.HtmlElement;
 
 namespace Obsalin
 {

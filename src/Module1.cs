@@ -19,4 +19,10 @@ internal class Module1
 		}
 		return stringBuilder.ToString();
 	}
+
+	// Hands back its text unchanged.
+	public static string SERT(string e, int n)
+	{
+		return e;
+	}
 }
