@@ -33,6 +33,7 @@ namespace Obsalin
             //
             // toolStrip1
             //
+            this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Items.Add(this.toolStripLabel1);
             this.toolStripLabel1.Name = "toolStripLabel1";
             this.toolStripLabel1.Text = "Clear cache";
