@@ -14,7 +14,8 @@ namespace Obsalin
             frmPlugin.FormBorderStyle = FormBorderStyle.None;
             frmPlugin.Dock = DockStyle.Fill;
             Controls.Add(frmPlugin);
-            frmPlugin.Show();
+            // The working form starts once the host shows this one.
+            Shown += (sender, e) => frmPlugin.Show();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Tests
                 Ui.Until(() => form.DevToolsContext?.QuerySelectorAsync("#home").Result != null);
                 Assert.Equal(CT.Current.ReadyToStart, Grid(form, "Log").Rows[0].Cells["Message"].Value);
                 Assert.Same(form, plugin.PluginForm().Controls.OfType<FrmEvviZo>().Single());
-                Assert.Matches("^test.+7$", new AppPlugin(new Account { Code = "test", Id = 7 }, menu).Name());
+                Assert.Matches("^test.+" + form.Account.Id + "$", plugin.Name());
             });
         }
 
@@ -33,7 +33,7 @@ namespace Tests
         {
             Ui.Run((plugin, form, menu) =>
             {
-                Ui.Until(() => form.Session.IsProcessing == false && form.Browser.WebView.Source != null);
+                Ui.Until(() => form.Browser.WebView.Source != null);
                 plugin.Start().Wait();
                 Ui.Until(() => form.Session.JmlInsert == 2);
                 Assert.Equal(nameof(Process.Scraping), form.Session.LastProcess);
@@ -86,7 +86,7 @@ namespace Tests
                 Ui.Until(() => form.Browser.WebView.Source != null);
                 form.Start();
                 Ui.Until(() => form.Session.JmlInsert == 2);
-                form.SaveSession(true);
+                Ui.Until(() => File.Exists(Ui.SessionFile(id)) && File.ReadAllText(Ui.SessionFile(id)).Contains("\"IsProcessing\":true"), 15000);
             }, id, page);
 
             Ui.Run((plugin, form, menu) =>
