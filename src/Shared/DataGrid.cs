@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Obsalin.Shared
 {
-    /// <summary>A grid that shows the rows of Datas; setting AdaPerubahan ("changed") shows them again.</summary>
+    /// <summary>A grid that shows the rows of Datas; setting AdaPerubahan ("changed") shows them again, after which it reads false.</summary>
     public class DataGrid<T> : DataGridView
     {
         public List<T> Datas { get; set; } = new List<T>();
