@@ -58,6 +58,7 @@ namespace Microsoft.Web.WebView2.Core
             NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs { IsSuccess = ok });
         }
 
+        // A load ends before Navigate returns, so there is nothing left to stop.
         public void Stop() { }
     }
 
