@@ -78,8 +78,7 @@ namespace Tests
         [Fact]
         public void UnfinishedSessionIsOfferedAtTheNextStartAndContinued()
         {
-            int id = new System.Random().Next(1000, int.MaxValue);
-            File.Delete(Ui.SessionFile(id));
+            int id = Ui.NewAccountId();
             string page = Listing();
             Ui.Run((plugin, form, menu) =>
             {

@@ -18,8 +18,7 @@ namespace Tests
         [Fact]
         public void OkStoresTheSettingsAndTheyComeBackAfterARestart()
         {
-            int id = new Random().Next(1000, int.MaxValue);
-            File.Delete(Ui.SessionFile(id));
+            int id = Ui.NewAccountId();
             Ui.Run((plugin, form, menu) => Settings(form, dialog =>
             {
                 dialog.Find<TextBox>("Username").Text = "me";

@@ -52,7 +52,7 @@ namespace Tests
                 {
                     Unhandled = null;
                     if (accountId == 0)
-                        File.Delete(SessionFile(accountId = new Random().Next(1000, int.MaxValue)));
+                        accountId = NewAccountId();
                     FrmEvviZo.UrlUtama = urlUtama ?? Page("<p id='home'>home</p>");
                     var menu = new Menu();
                     if (onDialog != null)
@@ -70,6 +70,14 @@ namespace Tests
             });
             done.Wait();
             error?.Throw();
+        }
+
+        /// <summary>An account id that has no session file.</summary>
+        public static int NewAccountId()
+        {
+            int id = new Random().Next(1000, int.MaxValue);
+            File.Delete(SessionFile(id));
+            return id;
         }
 
         public static string SessionFile(int accountId) =>
