@@ -18,11 +18,10 @@ namespace WebView2.DevTools.Dom
 
         IElement Find(string selector) => Core.Document.QuerySelector(selector);
 
-        public Task<HtmlElement> QuerySelectorAsync(string selector) =>
-            Task.FromResult(Find(selector) is IElement e ? new HtmlElement(e, this) : null);
+        public Task<HtmlElement> QuerySelectorAsync(string selector) => Task.FromResult(HtmlElement.Of(Find(selector), this));
 
         public Task<List<HtmlElement>> QuerySelectorAllAsync(string selector) =>
-            Task.FromResult(Core.Document.QuerySelectorAll(selector).Select(e => new HtmlElement(e, this)).ToList());
+            Task.FromResult(Core.Document.QuerySelectorAll(selector).Select(e => HtmlElement.Of(e, this)).ToList());
 
         public async Task<HtmlElement> WaitForElementAsync(string selector, int timeout = 10000)
         {
@@ -53,8 +52,7 @@ namespace WebView2.DevTools.Dom
 
         internal string Text => Node.TextContent.Trim();
 
-        public Task<HtmlElement> QuerySelectorAsync(string selector) =>
-            Task.FromResult(Node.QuerySelector(selector) is IElement e ? new HtmlElement(e, Context) : null);
+        public Task<HtmlElement> QuerySelectorAsync(string selector) => Task.FromResult(HtmlElement.Of(Node.QuerySelector(selector), Context));
 
         public Task<string> GetTextContentAsync() => Task.FromResult(Node.TextContent);
 
@@ -63,7 +61,9 @@ namespace WebView2.DevTools.Dom
 
     public class HtmlElement : Element
     {
-        internal HtmlElement(IElement node, DevToolsContext context) : base(node, context) { }
+        HtmlElement(IElement node, DevToolsContext context) : base(node, context) { }
+
+        internal static HtmlElement Of(IElement node, DevToolsContext context) => node == null ? null : new HtmlElement(node, context);
     }
 
     public static class ElementExtensions

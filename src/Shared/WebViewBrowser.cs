@@ -38,10 +38,13 @@ namespace Obsalin.Shared
         {
             await WebView.EnsureCoreWebView2Async();
             foreach (string url in FilterUrls)
-                WebView.CoreWebView2.AddWebResourceRequestedFilter("*" + url + "*", FilterContext);
+                WebView.CoreWebView2.AddWebResourceRequestedFilter(Pattern(url), FilterContext);
             WebView.CoreWebView2.WebResourceRequested += BlockRequest;
             DevToolsContext = new DevToolsContext(WebView.CoreWebView2);
         }
+
+        /// <summary>The filter pattern of every URL that contains url.</summary>
+        static string Pattern(string url) => "*" + url + "*";
 
         void BlockRequest(object sender, CoreWebView2WebResourceRequestedEventArgs e)
         {
@@ -60,7 +63,7 @@ namespace Obsalin.Shared
             if (WebView.CoreWebView2 == null)
                 return;
             foreach (string url in FilterUrls)
-                WebView.CoreWebView2.RemoveWebResourceRequestedFilter("*" + url + "*", FilterContext);
+                WebView.CoreWebView2.RemoveWebResourceRequestedFilter(Pattern(url), FilterContext);
             WebView.CoreWebView2.WebResourceRequested -= BlockRequest;
             DevToolsContext = null;
         }
