@@ -18,6 +18,7 @@ namespace Obsalin
         public string Password { get; set; } = "Password";
         public string IsSaveOnlyHasPhone { get; set; } = "Save only leads with a phone";
         public string Interval { get; set; } = "Intervals";
+        public string GetList { get; set; } = "List";
         public string GetDetail { get; set; } = "Details";
         public string NextPage { get; set; } = "Next page";
         public string Seconds { get; set; } = "seconds";

@@ -80,7 +80,7 @@ namespace Obsalin
             timerSaveToDb.Enabled = false;
 
             // save session state
-            Session.LastUpdate = DateTime.Now;
+            Session.LastUpdate = DateTime.UtcNow;
             SaveSession(false);
         }
 

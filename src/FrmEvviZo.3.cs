@@ -65,7 +65,7 @@ namespace Obsalin
 				var newurl = Session.Cfg.FilterUrls;
 				if (oriurl != newurl)
 				{
-					Driver?.DisposeAsync();
+					if (Driver != null) await Driver.DisposeAsync();
 					Browser?.DisposeBrowser();
 					SetupBrowser();
 					await Browser.InitBrowser();

@@ -80,7 +80,7 @@ namespace Obsalin
                         }
                     }
                 }
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception exc)
             {

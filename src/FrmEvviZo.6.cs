@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using WebView2.DevTools.Dom;
 using Z.ExtensionMethods;
@@ -11,7 +12,7 @@ namespace Obsalin
         {
             try
             {
-                this.Invoke(new Action(async () =>
+                await (Task)this.Invoke(new Func<Task>(async () =>
                 {
                     await webView21.EnsureCoreWebView2Async();
                 }));

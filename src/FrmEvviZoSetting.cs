@@ -115,8 +115,8 @@ namespace Obsalin
                     IntervalDetailMax.Text = "7";
 
                 string s = FilterUrls.Text;
-                if (StringHelper.Right(s, 1) == "\r\n")
-                    FilterUrls.Text = StringHelper.Left(s, s.Length - 1);
+                if (StringHelper.Right(s, 2) == "\r\n")
+                    FilterUrls.Text = StringHelper.Left(s, s.Length - 2);
 
                 n = 3;
                 Session.Cfg.Username = Username.Text;
@@ -131,7 +131,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = this.FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -187,7 +187,7 @@ namespace Obsalin
             this.IsSaveOnlyHasPhone.Text = Text.IsSaveOnlyHasPhone;
 
             LblInterval.Text = Text.Interval;
-            LblIntervalList.Text = Text.GetDetail;
+            LblIntervalList.Text = Text.GetList;
             LblIntervalNextPage.Text = Text.NextPage;
             LblIntervalDetail.Text = Text.GetDetail;
 
