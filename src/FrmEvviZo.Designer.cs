@@ -49,7 +49,7 @@ namespace Obsalin
                 this.Progres, this.Waiting, this.txtOutputFolder });
             this.Category.Name = "Category";
             this.Category.Items.AddRange(new object[] { "Apartments", "Houses", "Land", "Offices" });
-            this.Category.SelectedIndexChanged += new System.EventHandler(this.EvviZo_Shown);
+            this.Category.SelectedIndexChanged += new System.EventHandler(this.Category_SelectedIndexChanged);
             this.LimitResults.Name = "LimitResults";
             this.LimitResults.Text = "10";
             this.LimitResults.Width = 50;

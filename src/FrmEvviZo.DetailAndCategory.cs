@@ -10,7 +10,7 @@ public partial class FrmEvviZo : FrmWithCallBack
         await SetDataList(true);
     }
 
-    private async void EvviZo_Shown(object sender, EventArgs e)
+    private async void Category_SelectedIndexChanged(object sender, EventArgs e)
     {
         int step = 0;
         try

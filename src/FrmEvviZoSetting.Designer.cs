@@ -156,7 +156,7 @@ namespace Obsalin
             this.Controls.Add(this.Tab1);
             this.Name = "FrmEvviZoSetting";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.FrmInstagramSetting_Load);
+            this.Load += new System.EventHandler(this.FrmEvviZoSetting_Load);
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
         }
     }

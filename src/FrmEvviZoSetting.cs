@@ -67,7 +67,7 @@ namespace Obsalin
             if(this.SdhInit)  this.SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmEvviZoSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(Session.Cfg);
 
