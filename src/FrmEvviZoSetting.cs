@@ -89,13 +89,13 @@ namespace Obsalin
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int n = 0;
+            int step = 0;
             try
             {
                 Session.Cfg.PhoneFormat = this.PhoneFormat.Text;
                 Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
 
-                n = 2;
+                step = 2;
                 if (IntervalListMin.Text == "")
                     IntervalListMin.Text = "3";
 
@@ -118,9 +118,9 @@ namespace Obsalin
                 if (StringHelper.Right(s, 2) == "\r\n")
                     FilterUrls.Text = StringHelper.Left(s, s.Length - 2);
 
-                n = 3;
+                step = 3;
                 Session.Cfg.Username = Username.Text;
-                Session.Cfg.Password = global::Extensions.EncryptRSA(Password.Text, "");
+                Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
 
                 Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
@@ -135,7 +135,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                string msg = String.Format("Errore in SetConfig {0} : \r\n{1}", n, ex.Message);
+                string msg = String.Format("Errore in SetConfig {0} : \r\n{1}", step, ex.Message);
                 App.Debug(msg, "");
             }
         }
@@ -154,7 +154,7 @@ namespace Obsalin
             this.PhoneFormat.SelectedIndex = this.PhoneFormat.FindStringExact(cfg.PhoneFormat);
 
             if (string.IsNullOrEmpty(cfg.Password) == false)
-                Password.Text = global::Extensions.DecryptRSA(cfg.Password, "");
+                Password.Text = cfg.Password.DecryptRSA("");
 
             this.IsSaveOnlyHasPhone.Checked = cfg.IsSaveOnlyHasPhone;
 
@@ -201,7 +201,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string s = "";
+            string info = "";
             try
             {
                 this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace("﵁", "");
@@ -209,17 +209,16 @@ namespace Obsalin
 
                 if (string.IsNullOrEmpty(this.PhoneFormat.Text) == false && string.IsNullOrEmpty(this.FilterPhoneInitial.Text) == false)
                 {
-                    string s2 = this.PhoneFormat.Text;
-                    string s3 = StringHelper.GetBetween(s2, "ˑ", "俺");
+                    string prefix = StringHelper.GetBetween(this.PhoneFormat.Text, "ˑ", "俺");
                     if (string.IsNullOrEmpty(this.FilterPhoneInitial.Text) == false)
                     {
-                        string[] arr1 = global::Extensions.Split(this.FilterPhoneInitial.Text, "弬弬", StringSplitOptions.None);
-                        var list = new List<string>();
-                        foreach (string s9 in arr1)
+                        string[] initials = this.FilterPhoneInitial.Text.Split("弬弬", StringSplitOptions.None);
+                        var entries = new List<string>();
+                        foreach (string initial in initials)
                         {
-                            list.Add(s3 + s9 + "弬弬");
+                            entries.Add(prefix + initial + "弬弬");
                         }
-                        s = string.Join("圝圑", list);
+                        info = string.Join("圝圑", entries);
                     }
                 }
             }
@@ -230,7 +229,7 @@ namespace Obsalin
                 App.Debug(msg, "");
             }
 
-            this.FilterPhoneInitialInfo.Text = s + "猄猊" + CT.Current.PhoneInitial;
+            this.FilterPhoneInitialInfo.Text = info + "猄猊" + CT.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
