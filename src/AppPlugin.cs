@@ -47,7 +47,7 @@ namespace Obsalin
 
                 FrmPlugin.Start();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
                 // A bare throw rethrows with the original stack trace.

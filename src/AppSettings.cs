@@ -190,7 +190,7 @@ namespace Obsalin
             Password = "";
             PhoneFormat = Module1.SERT("", 119560870);
             FilterPhoneInitial = Module1.SERT("唓", 2022855979);
-            IsSaveOnlyHasPhone = 0 != 0;
+            IsSaveOnlyHasPhone = false;
             IntervalListMin = 1;
             IntervalListMax = 5;
             IntervalNextPageMin = 1;

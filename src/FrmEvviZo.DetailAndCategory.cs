@@ -25,7 +25,7 @@ public partial class FrmEvviZo : FrmWithCallBack
             if (Browser != null)
             {
                 Browser.WebView.Stop();
-                await Browser.NavigateAndWaitAsync(src, 30000);
+                await Browser.NavigateAndWaitAsync(src, Browser.Cfg.DefaultTimeout);
             }
         }
         catch (Exception e2)

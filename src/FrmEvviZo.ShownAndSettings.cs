@@ -10,7 +10,7 @@ namespace Obsalin
 			BtnProses.Enabled = true;
 			BtnActions.Enabled = true;
 
-			AddLog(Sunny.UI.BaseConfig<CT>.Current.ReadyToStart, "", Focus: true);
+			AddLog(CT.Current.ReadyToStart, "", Focus: true);
 
 			if (!IsLastSessionNotCompleted)
 			{
@@ -18,7 +18,7 @@ namespace Obsalin
 				return;
 			}
 			IsLastSessionNotCompleted = false;
-			if (ShowAskDialog("", Sunny.UI.BaseConfig<CT>.Current.SessionNotCompleted.Replace("{ToolName}", ToolName), Sunny.UI.UIStyle.Orange, true))
+			if (ShowAskDialog("", CT.Current.SessionNotCompleted.Replace("{ToolName}", ToolName), Sunny.UI.UIStyle.Orange, true))
 			{
 				BtnContinue.Visible = true;
 				Log.Datas = Session.Logs;
