@@ -25,7 +25,7 @@ namespace Obsalin
 
         async void RunSpiderComuni()
         {
-            int Step = 0;
+            int step = 0;
             try
             {
                 this.Invoke(new Action(() =>
@@ -35,7 +35,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(Module1.SERT("勿匹匵勽匱勽匼匶", 1205310640), Step, ex.Message), Module1.SERT("棡棖棖棋棖", 2082236580), true);
+                AddLog(string.Format(Module1.SERT("勿匹匵勽匱勽匼匶", 1205310640), step, ex.Message), Module1.SERT("棡棖棖棋棖", 2082236580), true);
             }
         }
     }
