@@ -7,7 +7,6 @@ using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using Sunny.UI;
-using WebView2.DevTools.Dom;
 using HtmlElement = WebView2.DevTools.Dom.HtmlElement;
 
 namespace Obsalin
